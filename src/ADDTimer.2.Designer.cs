@@ -6,82 +6,7 @@ namespace ADDTimer {
     // class via a tool like ResGen or Visual Studio.
     // To add or remove a member, edit your .ResX file then rerun ResGen
     // with the /str option, or rebuild your VS project.
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    internal class ADDTimer {
-        
-        private static global::System.Resources.ResourceManager resourceMan;
-        
-        private static global::System.Globalization.CultureInfo resourceCulture;
-        
-        [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
-        internal ADDTimer() {
-        }
-        /// <summary>
-        ///   Returns the cached ResourceManager instance used by this class.
-        /// </summary>
-        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        internal static global::System.Resources.ResourceManager ResourceManager {
-            get {
-                if ((resourceMan == null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("ADDTimer.ADDTimer", typeof(ADDTimer).Assembly);
-                    resourceMan = temp;
-                }
-                return resourceMan;
-            }
-        }
-        
-        /// <summary>
-        ///   Overrides the current thread's CurrentUICulture property for all
-        ///   resource lookups using this strongly typed resource class.
-        /// </summary>
-        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        internal static global::System.Globalization.CultureInfo Culture {
-            get {
-                return resourceCulture;
-            }
-            set {
-                resourceCulture = value;
-            }
-        }
-        
-        internal static string AccessError {
-            get {
-                return ResourceManager.GetString("AccessError", resourceCulture);
-            }
-        }
-        
-        internal static string ApplicationTitle {
-            get {
-                return ResourceManager.GetString("ApplicationTitle", resourceCulture);
-            }
-        }
-        
-        internal static string AutoStartComment {
-            get {
-                return ResourceManager.GetString("AutoStartComment", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to Time&apos;s up!.
-        /// </summary>
-        internal static string DefaultMessage {
-            get {
-                return ResourceManager.GetString("DefaultMessage", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to Time out.
-        /// </summary>
-        internal static string DoneText {
-            get {
-                return ResourceManager.GetString("DoneText", resourceCulture);
-            }
-        }
-        
+    public partial class ADDTimer {
         internal static System.Drawing.Bitmap DoneText_Background {
             get {
                 object obj = ResourceManager.GetObject("DoneText.Background", resourceCulture);
@@ -95,30 +20,6 @@ namespace ADDTimer {
         internal static string DoneTextExplanation {
             get {
                 return ResourceManager.GetString("DoneTextExplanation", resourceCulture);
-            }
-        }
-        
-        internal static string DurationComment {
-            get {
-                return ResourceManager.GetString("DurationComment", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to The specified file does not exist..
-        /// </summary>
-        internal static string FileNotFoundError {
-            get {
-                return ResourceManager.GetString("FileNotFoundError", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to A problem with the file format. Check the entries in this file.
-        /// </summary>
-        internal static string FormattingError {
-            get {
-                return ResourceManager.GetString("FormattingError", resourceCulture);
             }
         }
         
@@ -167,36 +68,12 @@ namespace ADDTimer {
             }
         }
         
-        internal static string MaximizedComment {
-            get {
-                return ResourceManager.GetString("MaximizedComment", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to Timer hidden. Timer is still running.
-        /// </summary>
-        internal static string MessageComment {
-            get {
-                return ResourceManager.GetString("MessageComment", resourceCulture);
-            }
-        }
-        
         /// <summary>
         ///   Looks up a localized string similar to Mute.
         /// </summary>
         internal static string MuteComment {
             get {
                 return ResourceManager.GetString("MuteComment", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to Reset.
-        /// </summary>
-        internal static string ResetText {
-            get {
-                return ResourceManager.GetString("ResetText", resourceCulture);
             }
         }
         
@@ -207,71 +84,6 @@ namespace ADDTimer {
             }
         }
 
-        /// <summary>
-        ///   Looks up a localized string similar to A problem arose while reading the specified file.  Some settings may not be read. Specified settings file: .
-        /// </summary>
-        internal static string ReadAutoStartError {
-            get {
-                return ResourceManager.GetString("ReadAutoStartError", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to A problem arose while reading the specified file.  Some settings may not be read. Specified settings file: .
-        /// </summary>
-        internal static string ReadDurationError {
-            get {
-                return ResourceManager.GetString("ReadDurationError", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to A problem arose while reading the specified file.  Some settings may not be read. Specified settings file: .
-        /// </summary>
-        internal static string ReadLaunchMaximizedError {
-            get {
-                return ResourceManager.GetString("ReadLaunchMaximizedError", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to A problem arose while reading the specified file.  Some settings may not be read. Specified settings file: .
-        /// </summary>
-        internal static string ReadMessageError {
-            get {
-                return ResourceManager.GetString("ReadMessageError", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to A problem arose while reading the specified file.  Some settings may not be read. Specified settings file: .
-        /// </summary>
-        internal static string ReadShouldSpeakError {
-            get {
-                return ResourceManager.GetString("ReadShouldSpeakError", resourceCulture);
-            }
-        }
-        
-        internal static string SpeakComment {
-            get {
-                return ResourceManager.GetString("SpeakComment", resourceCulture);
-            }
-        }
-        
-        internal static string StartText {
-            get {
-                return ResourceManager.GetString("StartText", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to Pause.
-        /// </summary>
-        internal static string StopText {
-            get {
-                return ResourceManager.GetString("StopText", resourceCulture);
-            }
-        }
         
         internal static System.Drawing.Bitmap StopText_Background {
             get {
@@ -287,14 +99,6 @@ namespace ADDTimer {
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to There was a problem opening or creating the settings file..
-        /// </summary>
-        internal static string OpenError {
-            get {
-                return ResourceManager.GetString("OpenError", resourceCulture);
-            }
-        }
 
         /// <summary>
         ///   Looks up a localized string similar to If checked, the timer app will be launch in a maximized window. If unchecked, the timer app will launch in a small, movable window..
@@ -340,14 +144,6 @@ namespace ADDTimer {
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to A problem with XML formatting inside the file. Check the entries in this file..
-        /// </summary>
-        internal static string XMLError {
-            get {
-                return ResourceManager.GetString("XMLError", resourceCulture);
-            }
-        }
 
         /// <summary>
         ///   Looks up a localized string similar to No configuration file was found where expected. Created a new one of default values. Read warning and use at your own risk..
@@ -392,13 +188,5 @@ namespace ADDTimer {
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to Unable to save the settings file..
-        /// </summary>
-        internal static string WriteFileError {
-            get {
-                return ResourceManager.GetString("WriteFileError", resourceCulture);
-            }
-        }
     }
 }

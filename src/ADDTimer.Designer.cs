@@ -5,7 +5,7 @@ namespace ADDTimer {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "2.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    public class ADDTimer {
+    public partial class ADDTimer {
 
         private static global::System.Resources.ResourceManager resourceMan;
 

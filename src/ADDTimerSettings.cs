@@ -58,7 +58,7 @@ namespace ADDTimer
         }
         else if (value.Length > 256)
         {
-          mMessage = value.Remove(255);
+          mMessage = value.Remove(256);
         }
         else
         {

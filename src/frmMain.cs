@@ -55,6 +55,24 @@ namespace ADDTimer
 
       wasMaximized = false;
 
+      labelFont = new Font(FontFamily.GenericSansSerif, Program.LARGE_FONT_SIZE); // instantiate a (large) font...
+      startStopButtonFont = new Font(FontFamily.GenericSansSerif, Program.SMALL_FONT_SIZE); // instantiate a (small) font...
+      timeLeftFont = new Font(FontFamily.GenericSansSerif, Program.LARGE_FONT_SIZE); // instantiate a label font...
+
+      // set labels...
+      timeLeft = new Label();
+      startStop = new Button();
+      resetTimer = new Button();
+
+      timeLeft.Font = timeLeftFont;
+
+      startStop.Font = startStopButtonFont;
+      resetTimer.Font = startStopButtonFont;
+
+      this.Controls.Add(timeLeft);
+      this.Controls.Add(startStop);
+      this.Controls.Add(resetTimer);
+
       InitializeComponent();
 
       // Read errors are handled by the step that failed. Each case shows a message and resets only
@@ -69,7 +87,7 @@ namespace ADDTimer
       {
         switch (ex.FailedSetting)
         {
-          case "ReadOpen":
+          case "readFileOpen":
             {
               MessageBox.Show(ex.Message, Program.timerResources.GetString("OpenError"),
               MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -138,24 +156,6 @@ namespace ADDTimer
       previousTimeStamp = new DateTime();  // instantiate time stamp
       // This is the baseline for the first tick's elapsed-time measurement.
       previousTimeStamp = System.DateTime.Now;
-
-      labelFont = new Font(FontFamily.GenericSansSerif, Program.LARGE_FONT_SIZE); // instantiate a (large) font...
-      startStopButtonFont = new Font(FontFamily.GenericSansSerif, Program.SMALL_FONT_SIZE); // instantiate a (small) font...
-      timeLeftFont = new Font(FontFamily.GenericSansSerif, Program.LARGE_FONT_SIZE); // instantiate a label font...
-
-      // set labels...
-      timeLeft = new Label();
-      startStop = new Button();
-      resetTimer = new Button();
-
-      timeLeft.Font = timeLeftFont;
-
-      startStop.Font = startStopButtonFont;
-      resetTimer.Font = startStopButtonFont;
-
-      this.Controls.Add(timeLeft);
-      this.Controls.Add(startStop);
-      this.Controls.Add(resetTimer);
 
       // set up my help provider...
       helpLauncher = new HelpProvider();
