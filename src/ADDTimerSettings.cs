@@ -192,7 +192,7 @@ namespace ADDTimer
         // step "readFileOpen".
         if (mFile.Length < 3)  // no path and not file found
         {
-          TimerSettingsReadException e = new TimerSettingsReadException(ADDTimer.ReadDurationError + ": " + mFile);
+          TimerSettingsReadException e = new TimerSettingsReadException(mFile + ": " + ADDTimer.FileNotFoundError);
           e.FailedSetting = mCurrentStep;
           throw e;
         }
@@ -247,9 +247,9 @@ namespace ADDTimer
                       stringRead = Program.STRING_OF_NOTHING;
                       mCurrentStep = "ReadMessage";
                       // ReadStartElement moves past the start tag, and ReadString then returns the
-                      // element's text.
+                      // element's text. The setter applies the default and the length limit.
                       reader.ReadStartElement("message");
-                      mMessage = reader.ReadString();
+                      message = reader.ReadString();
                       break;
                     }
                   case "duration":
@@ -262,9 +262,9 @@ namespace ADDTimer
                       boolParse = Int32.TryParse(stringRead, out tDuration);
                       if (boolParse)
                       {
-                        // The value is assigned to the field directly, so the one-week limit in
-                        // the duration setter is not applied here.
-                        mDuration = Math.Abs(tDuration);
+                        // The duration setter makes the value positive and applies the one-week
+                        // limit.
+                        duration = tDuration;
                       }
                       else
                       {
@@ -399,6 +399,7 @@ namespace ADDTimer
       try
       {
         mCurrentStep = "WriteOpen";
+        mErrorExists = false;
         // XmlWriter.Create replaces any existing file at this path.
         using (System.Xml.XmlWriter writer = System.Xml.XmlWriter.Create(mFile, writeSetMe))
         {
@@ -437,7 +438,7 @@ namespace ADDTimer
       catch (System.Xml.XmlException exXML)
       {
         TimerSettingsWriteException e = new TimerSettingsWriteException(exXML.Message);
-        e.FailedSetting = mErrorString;
+        e.FailedSetting = mCurrentStep;
         throw e;
       }
       catch (System.UnauthorizedAccessException ex)

@@ -248,6 +248,12 @@ namespace ADDTimer
                 try
                 {
                     settings.writeFile();
+                    // The failures that writeFile does not throw are reported through errorExists.
+                    if (settings.errorExists)
+                    {
+                        System.Windows.Forms.MessageBox.Show(Program.timerResources.GetString("WriteFileError") + Environment.NewLine + settings.errorString, Program.timerResources.GetString("WriteErrorTitle"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
+                    }
                 }
                 catch (TimerSettingsWriteException tswex)
                 {
@@ -276,7 +282,15 @@ namespace ADDTimer
                             System.Windows.Forms.MessageBox.Show(Program.timerResources.GetString("WordForErrorUC") + ": " + tswex.Message, Program.timerResources.GetString("WriteErrorTitle"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                             break;
                     }
+                    // The file was not written, so no shortcut is offered and the form stays open
+                    // to save again.
+                    return;
                 }
+            }
+            else
+            {
+                // The dialog was cancelled: nothing was saved, so no shortcut is offered.
+                return;
             }
             // Pose the question to create shortcut on desktop
             ans = System.Windows.Forms.MessageBox.Show(Program.timerResources.GetString("ConfigFormShortcutQuestion") , Program.timerResources.GetString("ConfigFormShortcutQuestionTitle"), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
@@ -293,10 +307,13 @@ namespace ADDTimer
                     // The shortcut name is the timer file name without extension, for example
                     // "tea.atf" gives "tea".
                     saveAsDialog.FileName = System.IO.Path.GetFileNameWithoutExtension(settings.settingsFile);
-                    saveAsDialog.ShowDialog();
-                    path = saveAsDialog.FileName;
-                    // The shortcut launches this executable with the timer file as its argument.
-                    createShortcut(Application.ExecutablePath, settings.settingsFile, path);
+                    // A cancelled dialog makes no shortcut.
+                    if (saveAsDialog.ShowDialog() == DialogResult.OK)
+                    {
+                        path = saveAsDialog.FileName;
+                        // The shortcut launches this executable with the timer file as its argument.
+                        createShortcut(Application.ExecutablePath, settings.settingsFile, path);
+                    }
                 }
                 catch (ArgumentException)
                 {

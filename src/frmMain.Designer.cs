@@ -6,13 +6,13 @@ namespace ADDTimer
 
     protected override void Dispose(bool disposing)
     {
-      if (disposing && (components != null))
+      if (disposing)
       {
         timerVoice.Dispose();
         timeLeftFont.Dispose();
         startStopButtonFont.Dispose();
         labelFont.Dispose();
-        components.Dispose();
+        components?.Dispose();
       }
       base.Dispose(disposing);
     }

@@ -428,8 +428,10 @@ namespace ADDTimer
 
         resetTimer.Location = new Point(startStop.Left + startStop.Width + Program.H_PADDING, startStop.Top);
 
-        // Adjust font inside of label...
+        // Adjust font inside of label, releasing the one it replaces...
+        Font replacedFont = timeLeft.Font;
         timeLeft.Font = new Font(FontFamily.GenericSansSerif, (float)40);
+        replacedFont.Dispose();
       }
       else
       {
@@ -451,8 +453,10 @@ namespace ADDTimer
 
         resetTimer.Location = new Point(startStop.Left + startStop.Width + Program.H_PADDING, startStop.Top);
 
-        // Adjust font inside of label...
+        // Adjust font inside of label, releasing the one it replaces...
+        Font replacedFont = timeLeft.Font;
         timeLeft.Font = new Font(FontFamily.GenericSansSerif, (float)80);
+        replacedFont.Dispose();
       }
     }
 
@@ -481,7 +485,7 @@ namespace ADDTimer
 
       clArgs = Environment.GetCommandLineArgs();
 
-      if (clArgs.Length > 1 | clArgs.Length < Program.MAX_COMMAND_LENGTH)
+      if (clArgs.Length > 1 && clArgs.Length < Program.MAX_COMMAND_LENGTH)
       {
         myArgs = clArgs[1];  // the first element is the executable, whereas the second is the first command line argument...
       }
