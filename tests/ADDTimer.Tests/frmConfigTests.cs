@@ -11,10 +11,15 @@ namespace ADDTimer.Tests
 {
   public class frmConfigTests
   {
+    // The forms read their strings through Program.timerResources, which Main would set.
+    public frmConfigTests()
+    {
+      Program.timerResources = new ResourceManager("ADDTimer.ADDTimer", typeof(Program).Assembly);
+    }
+
     [Fact]
     public void shortcutStartsTheTimerWithItsFile()
     {
-      Program.timerResources = new ResourceManager("ADDTimer.ADDTimer", typeof(Program).Assembly);
       string exe = typeof(Program).Assembly.Location;
       string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
       Directory.CreateDirectory(folder);
@@ -34,7 +39,6 @@ namespace ADDTimer.Tests
     // when there is none, and every message box is closed. Returns the dialogs' titles in order.
     private static string dialogsOnSave(string timerFile)
     {
-      Program.timerResources = new ResourceManager("ADDTimer.ADDTimer", typeof(Program).Assembly);
       List<string> titles = new List<string>();
       using (frmConfig form = new frmConfig())
       using (Timer answer = new Timer())
