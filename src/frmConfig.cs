@@ -6,7 +6,6 @@ using System.IO;
 using System.Resources;
 using Microsoft.Win32;
 using System.Speech.Synthesis;
-using System.Speech.AudioFormat;
 
 namespace ADDTimer
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Speech;
 using System.Speech.Synthesis;
 
 namespace ADDTimer

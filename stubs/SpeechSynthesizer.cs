@@ -2,14 +2,6 @@
 // Speak writes the text it was given to standard output instead of saying it.
 using System;
 
-namespace System.Speech
-{
-}
-
-namespace System.Speech.AudioFormat
-{
-}
-
 namespace System.Speech.Synthesis
 {
   public class SpeechSynthesizer : IDisposable
