@@ -34,7 +34,7 @@ namespace ADDTimer
       this.Load += new System.EventHandler(this.frmMain_Load);
       this.SizeChanged += new System.EventHandler(this.frmMain_SizeChanged);
       this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmMain_FormClosing);
-      this.Resize += new System.EventHandler(this.frmMain_Resize_1);
+      this.Resize += new System.EventHandler(this.frmMain_Resize);
       this.ResumeLayout(false);
     }
   }

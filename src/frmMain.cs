@@ -504,7 +504,7 @@ namespace ADDTimer
       waitingForReset = false;
     }
 
-    private void frmMain_Resize_1(object sender, EventArgs e)
+    private void frmMain_Resize(object sender, EventArgs e)
     {
       // When the timer app window is minimized...
       // use the task bar tray to show it as running...
