@@ -410,11 +410,11 @@ namespace ADDTimer
       {
         // In the case of smaller form...
         // Make label smaller font...
-        timeLeft.Size = new Size((int)Convert.ToInt16(widthWork * Program.WIDTH_PADDING_PERCENT),
-        (int)Convert.ToInt16(heightWork * Program.HEIGHT_PADDING_PERCENT_FOR_SMALLFORM));
+        timeLeft.Size = new Size(Convert.ToInt16(widthWork * Program.WIDTH_PADDING_PERCENT),
+        Convert.ToInt16(heightWork * Program.HEIGHT_PADDING_PERCENT_FOR_SMALLFORM));
 
         timeLeft.Location = new Point(Program.H_PADDING, Program.V_PADDING);
-        startStop.Size = new Size((int)Convert.ToInt16(widthWork * Program.START_BUTTON_WIDTH_PERCENT_SMALLFORM),
+        startStop.Size = new Size(Convert.ToInt16(widthWork * Program.START_BUTTON_WIDTH_PERCENT_SMALLFORM),
         Program.BUTTON_HEIGHT);
 
         // The buttons sit 40 px above the outer height, e.g. height 200 puts their top at 200 - 45
@@ -429,21 +429,21 @@ namespace ADDTimer
 
         // Adjust font inside of label, releasing the one it replaces...
         Font replacedFont = timeLeft.Font;
-        timeLeft.Font = new Font(FontFamily.GenericSansSerif, (float)40);
+        timeLeft.Font = new Font(FontFamily.GenericSansSerif, Program.LARGE_FONT_SIZE);
         replacedFont.Dispose();
       }
       else
       {
         // In the case of a larger form...
         // make the label bigger...
-        timeLeft.Size = new Size((int)Convert.ToInt16(widthWork * 0.92),
-        (int)Convert.ToInt16(heightWork * 0.3));
+        timeLeft.Size = new Size(Convert.ToInt16(widthWork * Program.WIDTH_PADDING_PERCENT),
+        Convert.ToInt16(heightWork * Program.HEIGHT_PADDING_PERCENT_FOR_LARGEFORM));
 
         // The label is centred in both directions within the form's outer size.
-        timeLeft.Location = new Point((int)Convert.ToInt16((widthWork / 2) - (timeLeft.Size.Width / 2)),
-        (int)Convert.ToInt16((heightWork / 2) - (timeLeft.Size.Height / 2)));
+        timeLeft.Location = new Point(Convert.ToInt16((widthWork / 2) - (timeLeft.Size.Width / 2)),
+        Convert.ToInt16((heightWork / 2) - (timeLeft.Size.Height / 2)));
 
-        startStop.Size = new Size((int)Convert.ToInt16(widthWork * 0.9),
+        startStop.Size = new Size(Convert.ToInt16(widthWork * Program.START_BUTTON_WIDTH_PERCENT_LARGEFORM),
         Program.BUTTON_HEIGHT);
 
         startStop.Location = new Point(Program.H_PADDING, heightWork - startStop.Height - 40);
@@ -454,7 +454,7 @@ namespace ADDTimer
 
         // Adjust font inside of label, releasing the one it replaces...
         Font replacedFont = timeLeft.Font;
-        timeLeft.Font = new Font(FontFamily.GenericSansSerif, (float)80);
+        timeLeft.Font = new Font(FontFamily.GenericSansSerif, Program.HUGE_FONT_SIZE);
         replacedFont.Dispose();
       }
     }
