@@ -100,7 +100,7 @@ namespace ADDTimer
             durationValue = new NumericUpDown();
             durationValue.DecimalPlaces = 0;
             // Set while the default Maximum still applies; the real range is set further down.
-            durationValue.Value = 60;
+            durationValue.Value = Program.DEFAULT_DURATION;
             durationInMinutes = new RadioButton();
             durationInSeconds = new RadioButton();
             durationInMinutes.Text = Program.timerResources.GetString("WordForMinutesUC");
@@ -119,11 +119,11 @@ namespace ADDTimer
             chkSpeechEnabled = new CheckBox();
             chkSpeechEnabled.Checked = false;
             chkSpeechEnabled.Text = Program.timerResources.GetString("ConfigFormSpeak");
-            chkSpeechEnabled.Width = 120;
+            chkSpeechEnabled.Width = Program.DEFAULT_CHECK_WIDTH;
             chkLaunchMaximized = new CheckBox();
             chkLaunchMaximized.Checked = false;
             chkLaunchMaximized.Text = Program.timerResources.GetString("MaximizeText");
-            chkLaunchMaximized.Width = 120;
+            chkLaunchMaximized.Width = Program.DEFAULT_CHECK_WIDTH;
 
             chkAutoStart.Text = Program.timerResources.GetString("ConfigFormAutostart");
             cmdSave = new Button();
@@ -177,7 +177,7 @@ namespace ADDTimer
             settings = new ADDTimerSettings();
             // Matches the Size set in Load; layOutForm places the checkbox row and the help label
             // from the form width, so narrower forms crowd them.
-            this.MinimumSize = new System.Drawing.Size(500, 200);
+            this.MinimumSize = new System.Drawing.Size(Program.DEFAULT_WIDTH_WIDE, Program.DEFAULT_HEIGHT);
             MinimizeBox = false;
             MaximizeBox = false;
             // Attached after the initial Checked value so that setup does not run them.
@@ -270,12 +270,12 @@ namespace ADDTimer
                             break;
                         case "WriteDuration":
                             System.Windows.Forms.MessageBox.Show(Program.timerResources.GetString("WriteDurationError") + Environment.NewLine + tswex.Message, Program.timerResources.GetString("WriteErrorTitle"), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                            durationValue.Value = 60;
+                            durationValue.Value = Program.DEFAULT_DURATION;
                             // Checking seconds raises its handler, which also sets durationUnits
                             // and the label.
                             durationInSeconds.Checked = true;
                             durationInMinutes.Checked = false;
-                            settings.duration = 60;
+                            settings.duration = Program.DEFAULT_DURATION;
                             break;
                         default:
                             System.Windows.Forms.MessageBox.Show(Program.timerResources.GetString("WordForErrorUC") + ": " + tswex.Message, Program.timerResources.GetString("WriteErrorTitle"), MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -339,7 +339,7 @@ namespace ADDTimer
             this.Text = Program.timerResources.GetString("ConfigFormTitle") + Application.ProductVersion.ToString();
             // Replaces the designer client size and raises Resize, which lays the controls out for
             // this size.
-            this.Size = new System.Drawing.Size(500,200);
+            this.Size = new System.Drawing.Size(Program.DEFAULT_WIDTH_WIDE, Program.DEFAULT_HEIGHT);
         }
 
         private void layOutForm()
