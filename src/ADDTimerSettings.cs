@@ -76,10 +76,7 @@ namespace ADDTimer
       get { return(mDuration); }
       set 
       {
-        int tempDur = 0;
-
-        tempDur = Math.Abs(value);
-        if (tempDur <= MAX_DURATION_IN_SECONDS)
+        if (Math.Abs(value) <= MAX_DURATION_IN_SECONDS)
         {
           mDuration = Math.Abs(value);  // Ensure that a positive value is returned.
         }
@@ -217,7 +214,7 @@ namespace ADDTimer
             {
               if (!reader.IsEmptyElement)
               {
-                switch (reader.Name.ToString())
+                switch (reader.Name)
                 {
                   case "ADDtimerSettings":
                     {

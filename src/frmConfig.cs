@@ -336,7 +336,7 @@ namespace ADDTimer
 
             // The product version is appended with no separator, so any spacing has to come from
             // the resource string.
-            this.Text = Program.timerResources.GetString("ConfigFormTitle") + Application.ProductVersion.ToString();
+            this.Text = Program.timerResources.GetString("ConfigFormTitle") + Application.ProductVersion;
             // Replaces the designer client size and raises Resize, which lays the controls out for
             // this size.
             this.Size = new System.Drawing.Size(Program.DEFAULT_WIDTH_WIDE, Program.DEFAULT_HEIGHT);

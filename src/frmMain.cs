@@ -48,7 +48,7 @@ namespace ADDTimer
       mainNotifyIcon.Text = Application.ProductName;
       mainNotifyIcon.Icon = this.Icon;
       mainNotifyIcon.BalloonTipTitle = Application.ProductName + "  v " +
-                                      Application.ProductVersion.ToString();
+                                      Application.ProductVersion;
       mainNotifyIcon.BalloonTipText = Application.ProductName;
       mainNotifyIcon.BalloonTipIcon = ToolTipIcon.Info;
 
@@ -152,7 +152,6 @@ namespace ADDTimer
 
       // hourGlass holds the remaining time, built from whole seconds, e.g. 90 gives 00:01:30.
       hourGlass = new System.TimeSpan(0, 0, 0, TimerTime);  // instantiate an hour glass...
-      previousTimeStamp = new DateTime();  // instantiate time stamp
       // This is the baseline for the first tick's elapsed-time measurement.
       previousTimeStamp = System.DateTime.Now;
 
@@ -277,10 +276,9 @@ namespace ADDTimer
     // ------------------------------------------------------------
     private void tmrMain_Tick(object sender, EventArgs e)
     {
-      System.TimeSpan timeDifference = new System.TimeSpan(0);
+      System.TimeSpan timeDifference;
       System.DateTime timeNow;
 
-      timeNow = new DateTime();
       timeNow = System.DateTime.Now;
 
       // Subtracting the real elapsed time keeps the countdown accurate when ticks arrive late,
