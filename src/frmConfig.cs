@@ -344,8 +344,8 @@ namespace ADDTimer
 
         private void layOutForm()
         {
-            int verticalMargin = 5;
-            int verticalSeperator = 5;
+            int horizontalSeparator = 5;
+            int verticalSeparator = 5;
             int hMargin = 5;
             int hTop = 5;
 
@@ -357,24 +357,24 @@ namespace ADDTimer
             txtMessage.Size = new Size(this.Width - 100, 25);
             // Overrides the width just set: form width minus 25, so a 500-pixel form gives 475.
             txtMessage.Width = this.Width - 2 * hMargin - 15;
-            lblDuration.Location = new Point(hMargin, txtMessage.Top + txtMessage.Height + verticalSeperator);
+            lblDuration.Location = new Point(hMargin, txtMessage.Top + txtMessage.Height + verticalSeparator);
             lblDuration.AutoSize = true;
-            durationValue.Location = new Point(hMargin, lblDuration.Top + lblDuration.Height + verticalSeperator);
+            durationValue.Location = new Point(hMargin, lblDuration.Top + lblDuration.Height + verticalSeparator);
             durationValue.Size = new Size(150, 25);
             minutesOrSeconds.Size = new Size(150, 35);
             // Raised 10 pixels so the radio buttons inside sit level with the number box.
-            minutesOrSeconds.Location = new Point((durationValue.Left + durationValue.Width) + verticalMargin, durationValue.Top - 10);
+            minutesOrSeconds.Location = new Point((durationValue.Left + durationValue.Width) + horizontalSeparator, durationValue.Top - 10);
             durationInSeconds.Location = new Point(5, 15);
             // Placed from the seconds button's position and width, so it follows whatever width
             // that button has.
-            durationInMinutes.Location = new Point((durationInSeconds.Left + durationInSeconds.Width) + verticalMargin, durationInSeconds.Top);
-            chkAutoStart.Location = new Point(hMargin, durationValue.Top + durationValue.Height + verticalSeperator);
+            durationInMinutes.Location = new Point((durationInSeconds.Left + durationInSeconds.Width) + horizontalSeparator, durationInSeconds.Top);
+            chkAutoStart.Location = new Point(hMargin, durationValue.Top + durationValue.Height + verticalSeparator);
             chkAutoStart.AutoSize = true;
             // The checkboxes form one row left to right, each placed from the previous one's left
             // edge and width.
-            chkSpeechEnabled.Location = new Point(chkAutoStart.Left+ chkAutoStart.Width + verticalMargin, chkAutoStart.Top);
+            chkSpeechEnabled.Location = new Point(chkAutoStart.Left+ chkAutoStart.Width + horizontalSeparator, chkAutoStart.Top);
             chkSpeechEnabled.AutoSize = true;
-            chkLaunchMaximized.Location = new Point(chkSpeechEnabled.Left + chkSpeechEnabled.Width + verticalMargin, chkSpeechEnabled.Top);
+            chkLaunchMaximized.Location = new Point(chkSpeechEnabled.Left + chkSpeechEnabled.Width + horizontalSeparator, chkSpeechEnabled.Top);
             chkLaunchMaximized.AutoSize = true;
             // Kept above the bottom edge; each Resize recomputes it so it stays there.
             cmdSave.Location = new Point(hMargin, this.Height -  cmdSave.Height - 35 - hTop);
