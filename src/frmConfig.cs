@@ -78,7 +78,7 @@ namespace ADDTimer
         }
 
         #endregion
-#region OurClode
+#region OurCode
 
         public frmConfig()
         {
@@ -193,12 +193,8 @@ namespace ADDTimer
 
         void durationInMinutes_CheckedChanged(object sender, EventArgs e)
         {
-            {
-                lblDuration.Text = Program.timerResources.GetString("ConfigFormDurationIn") + " " + Program.timerResources.GetString("WordForMinutesUC");
-                durationUnits = unitsOfTime.minutes;
-            }
-
-            
+            lblDuration.Text = Program.timerResources.GetString("ConfigFormDurationIn") + " " + Program.timerResources.GetString("WordForMinutesUC");
+            durationUnits = unitsOfTime.minutes;
         }
 
         void durationInSeconds_CheckedChanged(object sender, EventArgs e)
